@@ -3,7 +3,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// Pointer handlers are empty; the car controller is found at start but not used here.
+/// The NOS button: holding it drains the NOS bar and marks NOS as used for the level's bonus; the
+/// car controller is found at start but not used here.
 /// </summary>
 public class InputControllerSR : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
     public RCC_CarControllerV3 PlayerObj;
@@ -22,7 +23,8 @@ public class InputControllerSR : MonoBehaviour, IPointerDownHandler, IPointerUpH
     #region IPointerDownHandler implementation
     
     public void OnPointerDown(PointerEventData eventData) {
-        
+        FillPower.FillNOS = true;
+        CashManager.isNosUsed = true;
     }
     
     #endregion
@@ -30,7 +32,7 @@ public class InputControllerSR : MonoBehaviour, IPointerDownHandler, IPointerUpH
     #region IPointerUpHandler implementation
     
     public void OnPointerUp(PointerEventData eventData) {
-        
+        FillPower.FillNOS = false;
     }
     
     #endregion

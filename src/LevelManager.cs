@@ -125,6 +125,10 @@ public class LevelManager : MonoBehaviour {
 		// bikecontrol reads speed from.
 		PlayerObj = PlayerObj = FindObjectOfType<RCC_CarControllerV3> ().transform;
 		RCC_Settings.Instance.useAccelerometerForSteering = HomeButton.isUseAccelometer;
+		// The vehicle sound stays off when it was turned off before the level started.
+		if (SoundManager.isVehicleSound) {
+			go.GetComponent<AudioSource> ().Stop ();
+		}
 		//waterFx intialization
 		for (int i = 0; i < WaterObj.Length; i++) {
 			WaterObj [i].position = waterFxPos [i].position;
@@ -501,6 +505,16 @@ public class LevelManager : MonoBehaviour {
 				}
 		}
 
+
+		// soundIndex is a one-shot request from SoundManager's vehicle buttons: 1 stops the car's
+		// sound and 2 plays it, as gameIndex1 does for the music in HomeButton.
+		if (SoundManager.isVehicleSound == true && PauseMenu.soundIndex == 1) {
+			go.GetComponent<AudioSource> ().Stop ();
+			PauseMenu.soundIndex = 0;
+		} else if (PauseMenu.soundIndex == 2 && SoundManager.isVehicleSound == false) {
+			go.GetComponent<AudioSource> ().Play ();
+			PauseMenu.soundIndex = 0;
+		}
 
 		//Audience Sound
 		if (Destination.isLevelComplete) {

@@ -244,74 +244,74 @@ public class SelectedLevel : MonoBehaviour
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "19") {
-					if(PlayerPrefs.GetInt ("LevNo") > 18){
+					if(PlayerPrefs.GetInt ("LevNo") > 19){
 						LevelManager.currentLevel = 18;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "20") {
-					if(PlayerPrefs.GetInt ("LevNo") > 19){
+					if(PlayerPrefs.GetInt ("LevNo") > 20){
 						LevelManager.currentLevel = 19;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} 
 					else if (this.gameObject.name == "21") {
-					if(PlayerPrefs.GetInt ("LevNo") > 20){
+					if(PlayerPrefs.GetInt ("LevNo") > 21){
 						LevelManager.currentLevel = 20;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "22") {
-					if(PlayerPrefs.GetInt ("LevNo") > 21){
+					if(PlayerPrefs.GetInt ("LevNo") > 22){
 						LevelManager.currentLevel = 21;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "23") {
-					if(PlayerPrefs.GetInt ("LevNo") > 22){
+					if(PlayerPrefs.GetInt ("LevNo") > 23){
 						LevelManager.currentLevel = 22;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "24") {
-					if(PlayerPrefs.GetInt ("LevNo") > 23){
+					if(PlayerPrefs.GetInt ("LevNo") > 24){
 						LevelManager.currentLevel = 23;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "25") {
-					if(PlayerPrefs.GetInt ("LevNo") > 24){
+					if(PlayerPrefs.GetInt ("LevNo") > 25){
 						LevelManager.currentLevel = 24;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "26") {
-					if(PlayerPrefs.GetInt ("LevNo") > 25){
+					if(PlayerPrefs.GetInt ("LevNo") > 26){
 						LevelManager.currentLevel = 25;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "27") {
-					if(PlayerPrefs.GetInt ("LevNo") > 26){
+					if(PlayerPrefs.GetInt ("LevNo") > 27){
 						LevelManager.currentLevel = 26;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "28") {
-					if(PlayerPrefs.GetInt ("LevNo") > 27){
+					if(PlayerPrefs.GetInt ("LevNo") > 28){
 						LevelManager.currentLevel = 27;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "29") {
-					if(PlayerPrefs.GetInt ("LevNo") > 28){
+					if(PlayerPrefs.GetInt ("LevNo") > 29){
 						LevelManager.currentLevel = 28;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);
 					}
 				} else if (this.gameObject.name == "30") {
-					if(PlayerPrefs.GetInt ("LevNo") > 29){
+					if(PlayerPrefs.GetInt ("LevNo") > 30){
 						LevelManager.currentLevel = 29;
 						LoadingMenu.gameObject.SetActive (true);
 						Application.LoadLevel (3);

@@ -389,8 +389,7 @@ public class SwipeLevels : MonoBehaviour {
 		}else if(thirdChild.name == "CAR27" && PlayerPrefs.GetInt("LevNo") > 27 ){
 			LoadingScreen46.show ();
 			LevelManager.currentLevel = 26;
-			// This branch loads scene 29, while every other level loads scene 3.
-			Application.LoadLevel (29);
+			Application.LoadLevel (3);
 
 		}else if(thirdChild.name == "CAR28" && PlayerPrefs.GetInt("LevNo") > 28 ){
 			LoadingScreen46.show ();
