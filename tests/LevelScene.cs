@@ -24,13 +24,7 @@ public class LevelScene
     public LoadLevel results;
     public UnityAdsExample ads;
 
-    static GameObject Make(string name, bool active = true, GameObject parent = null)
-    {
-        GameObject go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent.transform);
-        go.SetActive(active);
-        return go;
-    }
+    static GameObject Make(string name, bool active = true, GameObject parent = null) { return SceneTest.Obj(name, active, parent); }
 
     static Transform Marker(string name, Vector3 at, int children = 0)
     {

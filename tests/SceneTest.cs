@@ -30,7 +30,7 @@ public abstract class SceneTest
         Sprite_Saver._Instance = null;
     }
 
-    protected static GameObject Obj(string name, bool active = true, GameObject parent = null)
+    public static GameObject Obj(string name, bool active = true, GameObject parent = null)
     {
         GameObject go = new GameObject(name);
         if (parent != null) go.transform.SetParent(parent.transform);
@@ -38,7 +38,7 @@ public abstract class SceneTest
         return go;
     }
 
-    protected static T Add<T>(string name, bool active = true, GameObject parent = null) where T : Component
+    public static T Add<T>(string name, bool active = true, GameObject parent = null) where T : Component
     {
         return Obj(name, active, parent).AddComponent<T>();
     }
