@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -118,8 +119,18 @@ public class LevelScene
         ads = Make("UnityAds").AddComponent<UnityAdsExample>();
     }
 
+    /// <summary>Loads the level for this bike and stage; `more` adds objects to the same scene.</summary>
+    public static LevelScene Play(int bike, int stage, Action<LevelScene> more = null)
+    {
+        BikeSelManager.currentBike = bike;
+        LevelManager.currentLevel = stage;
+        LevelScene level = new LevelScene();
+        SceneTest.Load(3, () => { level.Build(); more?.Invoke(level); });
+        return level;
+    }
+
     /// <summary>The spawned car: the one car controller in the scene.</summary>
-    public GameObject Car { get { return Object.FindObjectOfType<RCC_CarControllerV3>().gameObject; } }
+    public GameObject Car { get { return UnityEngine.Object.FindObjectOfType<RCC_CarControllerV3>().gameObject; } }
 
     /// <summary>A collider two levels below the car, as the car's own colliders sit.</summary>
     public Collider CarCollider()

@@ -51,7 +51,7 @@ public abstract class SceneTest
     }
 
     /// <summary>Registers the scene's builder and loads it, as the engine does.</summary>
-    protected static void Load(int index, Action build)
+    public static void Load(int index, Action build)
     {
         Host.AddScene(index, null, build);
         Application.LoadLevel(index);
