@@ -31,8 +31,6 @@ namespace UnityEngine
 
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
-        public override string ToString() { return name; }
-
         internal Object Clone() { return (Object)MemberwiseClone(); }
 
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
@@ -88,8 +86,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
         public Transform transform { get; }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, false) { }
 
@@ -198,7 +194,7 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
         }
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
 
         public void SetParent(Transform newParent)
         {
