@@ -33,7 +33,7 @@ public class ChangeLeveCars : MonoBehaviour {
 			if(LevCount >0){
 				// The first LevCount minus 1 buttons get the unlocked sprite; for example, LevNo 4
 				// unlocks buttons 0 to 2 and locks 3 onward.
-				for(int i=0;i<LevCount-1;i++){
+				for(int i=0;i<LevCount-1 && i<AllLevels.allLevObjs.Length;i++){
 					
 					if(SwipeSimpleCS.bikeType ==1)
 						AllLevels.allLevObjs[i].GetComponent<UnityEngine.UI.Button>().image.sprite=carsUI[0];

@@ -492,7 +492,7 @@ public class LevelManager : MonoBehaviour {
 								levFailedObj.SetActive (true);
 							}
 						}
-						PauseMenu.isPauseMenu = false;
+						CashManager.isCashMenu = false;
 					}
 					else{
 						// Pausing stops time and sound together; resuming from pause only restores
@@ -621,9 +621,6 @@ public class LevelManager : MonoBehaviour {
 					audioS.Stop ();
 				}
 				AudioListener.pause = true;
-				// Volume is set to zero here and nothing in this class sets it back, so it stays
-				// zero until other code restores it.
-				AudioListener.volume=0;
 			}
 		}
 

@@ -124,12 +124,12 @@ public class SwipeSimpleCS : MonoBehaviour {
 			bikeType=1;
 			Application.LoadLevel (2);
 
-		}else if(thirdChild.name == "CARBLUE"){
+		}else if(thirdChild.name == "CARBLUE" && PlayerPrefs.GetFloat("BScore")>=200){
 			LoadingScreen46.show ();
 			bikeType=2;
 			Application.LoadLevel (2);
 			
-		}else if(thirdChild.name == "CARYELLOW"){
+		}else if(thirdChild.name == "CARYELLOW" && PlayerPrefs.GetFloat("BScore")>=500){
 			LoadingScreen46.show ();
 			bikeType=3;
 			Application.LoadLevel (2);

@@ -248,6 +248,11 @@ public class BikeChoiceTests : SceneTest
         Application.LoadLevel(1);
         Host.Frame();
         Assert.Equal(0, SwipeSimpleCS.bikeType);
+        PlayerPrefs.SetFloat("BScore", 0f);
+        swipe.LoadGame();
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.True(help1.activeSelf);
+        PlayerPrefs.SetFloat("BScore", 250f);
         swipe.LoadGame();
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(2, SwipeSimpleCS.bikeType);

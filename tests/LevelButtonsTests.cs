@@ -116,6 +116,10 @@ public class LevelButtonsTests : SceneTest
         LoadCarousel(1);
         Assert.All(new[] { 1, 3 }, n => Assert.Same(tints[2], Car(n).GetComponent<Image>().sprite));
         Assert.All(new[] { 4, 30 }, n => Assert.Same(tints[3], Car(n).GetComponent<Image>().sprite));
+
+        PlayerPrefs.SetInt("LevNo", 32);
+        LoadCarousel(1);
+        Assert.All(swipe.allLevObjs, car => Assert.Same(tints[2], car.GetComponent<Image>().sprite));
     }
 
     // Job 17: swipes turn the carousel one stage each way; the stage in slot 29 loads when open,

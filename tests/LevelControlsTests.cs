@@ -63,6 +63,10 @@ public class LevelControlsTests : SceneTest
         Escape();
         Assert.False(s.level.cashObj.activeSelf);
         Assert.False(pausePanel.activeSelf);
+        Escape();
+        Assert.True(pausePanel.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Escape();
 
         Finish(s);
         Host.Run(1);
@@ -236,7 +240,8 @@ public class LevelControlsTests : SceneTest
     }
 
     // Job 29: the crowd cheers over the results panel, which otherwise silences the stage; the crowd
-    // and the cheer stop after two seconds, and then every sound stops.
+    // and the cheer stop after two seconds, and then every sound stops, the volume kept; the next
+    // stage plays with its sound.
     [Fact]
     public void CrowdCheersOverTheResultsThenTheStageFallsSilent()
     {
@@ -261,7 +266,14 @@ public class LevelControlsTests : SceneTest
         Assert.False(s.level.audienceSound.activeSelf);
         Assert.False(cheer.activeSelf);
         Assert.False(car.isPlaying);
-        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal(1f, AudioListener.volume);
+
+        s.level.NextLev();
+        Host.Frame();
+        Assert.Equal(1, LevelManager.currentLevel);
+        Assert.True(s.Car.GetComponent<AudioSource>().isPlaying);
+        Assert.False(AudioListener.pause);
+        Assert.Equal(1f, AudioListener.volume);
     }
 
     // Job 29: in the options, vehicleSoundON stops the car's sound the next frame and vehicleSoundOFF
