@@ -82,9 +82,9 @@ public class BikeSelection : MonoBehaviour {
             bikeObjMenu.bikesUI[BikeSelManager.currentBike].GetChild(4).gameObject.SetActive(true);
             bikeObjMenu.bikesObj[BikeSelManager.currentBike].SetActive(true);
 
-            // The fourth bike is the last, so the right arrow is hidden.
+            // The right arrow is hidden only when the fourth bike is the last.
             bikeObjMenu.leftObj.SetActive(true);
-            bikeObjMenu.rightObj.SetActive(false);
+            bikeObjMenu.rightObj.SetActive(BikeSelManager.currentBike != bikeObjMenu.bikesObj.Length - 1);
         }
     }
 

@@ -90,8 +90,7 @@ public class BlastSr : MonoBehaviour {
 			
 			playerObj.GetComponent<RCC_CarControllerV3> ().enabled = false;
 			
-			// Checks this object's tag, not the other object's tag.
-			if(this.gameObject.tag !="Terrain"){
+			if(other.gameObject.tag !="Terrain"){
 				blastObj.position=other.gameObject.transform.parent.parent.position;
 				blastBurnObj.position=other.gameObject.transform.parent.parent.position;
 			}

@@ -79,9 +79,10 @@ public class HomeButton : MonoBehaviour
         exitAdsObj = FindObjectOfType<Exit_Ads>();
         unityadsObj = FindObjectOfType<UnityAdsExample>();
         PlayGamesPlatform.Activate();
-    // The callback runs later, after the stored name below is shown, and then replaces both the
-    // label and the stored "name".
+    // The callback runs later, after the stored name below is shown, and on success replaces both
+    // the label and the stored "name".
     Social.localUser.Authenticate((bool success) => {
+        if (!success) return;
         userTxt.text=Social.localUser.userName;
         PlayerPrefs.SetString("name", userTxt.text);
     });

@@ -96,12 +96,14 @@ public class LoadLevel : MonoBehaviour
 						levcp [1].text = "$ 10";
 				} else {
 				}
-				if (LevelManager.currentLevel < 10) {
-						levcp [3].text = "$ 50";
-				} else if (LevelManager.currentLevel >= 10 && LevelManager.currentLevel < 20) {
-						levcp [3].text = "$ 75";
-				} else if (LevelManager.currentLevel >= 20 && LevelManager.currentLevel < 30) {
-						levcp [3].text = "$ 100";
+				if (Destination.isLevelComplete) {
+						if (LevelManager.currentLevel < 10) {
+								levcp [3].text = "$ 50";
+						} else if (LevelManager.currentLevel >= 10 && LevelManager.currentLevel < 20) {
+								levcp [3].text = "$ 75";
+						} else if (LevelManager.currentLevel >= 20 && LevelManager.currentLevel < 30) {
+								levcp [3].text = "$ 100";
+						}
 				}
 
 				levcp [4].text = "$ " + totalBonus;

@@ -94,6 +94,7 @@ public class ShowBoard : MonoBehaviour
 		else
 		{
 		 Social.localUser.Authenticate((bool success) => {
+		 if (!success) return;
 		 userTxt.text=Social.localUser.userName;
         PlayerPrefs.SetString("name", userTxt.text);
     });

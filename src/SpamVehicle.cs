@@ -29,11 +29,11 @@ public class SpamVehicle : MonoBehaviour
         {
             foreach (GameObject obj in Ai_vehicle)
             {
-                // A vehicle that dropped below y 0 is moved to x 50, 20 units past the player in
-                // z, keeping its y.
+                // A vehicle that dropped below y 0 is moved to x 50, 21 units past the player in
+                // z, keeping its y, so the check below puts it away.
                 if(obj.transform.position.y < 0)
                 {
-                    obj.transform.position=new Vector3(50,obj.transform.position.y,playerObj.position.z+20);
+                    obj.transform.position=new Vector3(50,obj.transform.position.y,playerObj.position.z+21);
                 }
 
                 if(obj.transform.position.z > playerObj.position.z)

@@ -7,13 +7,15 @@ public class homebuttonscripts : MonoBehaviour
 {
     public GameObject exitAlert;
     /// <summary>
-    /// Static, so the prompt state carries across scenes and every instance shares it.
+    /// Static, so every instance shares the prompt state; Awake clears it, as each scene starts
+    /// with the prompt hidden.
     /// </summary>
     public static bool isHomepage = false;
     public string levName;
 
     void Awake()
     {
+        isHomepage = false;
     }
 
     // Use this for initialization
@@ -25,8 +27,8 @@ public class homebuttonscripts : MonoBehaviour
     void Update()
     {
 
-        // With a prompt present, the first two branches cover both states of isHomepage, so the
-        // Vehicle and Track branches below are never reached.
+        // With a prompt present, the first two branches cover both states of isHomepage; the
+        // Vehicle and Track branches below serve scenes without one.
         if (Input.GetKeyUp("escape"))
         {
             if (exitAlert != null && isHomepage == false)
@@ -40,11 +42,11 @@ public class homebuttonscripts : MonoBehaviour
                 exitAlert.SetActive(false);
                 isHomepage = false;
             }
-            else if (exitAlert != null && levName == "Vehicle")
+            else if (exitAlert == null && levName == "Vehicle")
             {
                 Application.LoadLevel(levName);
             }
-            else if (exitAlert != null && levName == "Track")
+            else if (exitAlert == null && levName == "Track")
             {
                 Application.LoadLevel(levName);
             }

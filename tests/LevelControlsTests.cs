@@ -128,7 +128,7 @@ public class LevelControlsTests : SceneTest
 
     // Job 26: with no traffic about, a wave is laid in the lanes behind the player, facing it; cars
     // left more than 20 ahead are put away and then the next, larger wave comes; a car that fell off
-    // the road is put back 20 ahead in the middle lane.
+    // the road is moved past that line in the middle lane and put away too.
     [Fact]
     public void TrafficComesInWavesAroundThePlayer()
     {
@@ -173,8 +173,8 @@ public class LevelControlsTests : SceneTest
 
         all.vehicle3[5].transform.position = new Vector3(45, -3, -3000);
         Host.Frame();
-        Assert.Equal(new Vector3(50, -3, -1980), all.vehicle3[5].transform.position);
-        Assert.True(all.vehicle3[5].activeSelf);
+        Assert.Equal(new Vector3(50, -3, -1979), all.vehicle3[5].transform.position);
+        Assert.False(all.vehicle3[5].activeSelf);
     }
 
     // Job 27: the player entering one road piece lays the other piece 1610 further on; other cars

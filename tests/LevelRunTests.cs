@@ -136,7 +136,13 @@ public class LevelRunTests : SceneTest
     [Fact]
     public void CrashBlastsCarAndShowsFailedPanelAfterParticles()
     {
-        LevelScene level = Play(0, 0);
+        LoadLevel failed = null;
+        LevelScene level = Play(0, 0, l =>
+        {
+            failed = l.level.levFailedObj.AddComponent<LoadLevel>();
+            failed.levcp = l.results.levcp;
+            failed.stars = l.results.stars;
+        });
         Host.Frame();
         Collider rock = Tagged("Untagged");
         level.blast.gameObject.SendMessage("OnTriggerEnter", rock);
@@ -153,6 +159,8 @@ public class LevelRunTests : SceneTest
         Host.Run(0.6f);
         Assert.True(level.level.levFailedObj.activeSelf);
         Assert.True(AudioListener.pause);
+        Host.Frame();
+        Assert.Equal(new[] { "$ 10", "", "", "", "$ 10" }, failed.levcp.Select(t => t.text));
 
         level = Play(2, 4);
         Host.Frame();
@@ -161,6 +169,14 @@ public class LevelRunTests : SceneTest
         Assert.True(level.blast.blastObj.gameObject.activeSelf);
         Assert.Equal(new Vector3(7, 1, 3), level.blast.blastBurnObj.position);
         Assert.False(level.Car.GetComponent<RCC_CarControllerV3>().enabled);
+
+        level = Play(1, 2);
+        Host.Frame();
+        GameObject plainGround = Obj("PlainGround");
+        plainGround.tag = "Terrain";
+        level.blast.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = plainGround });
+        Assert.Equal(level.Car.transform.position, level.blast.blastObj.position);
+        Assert.True(level.blast.blastBurnObj.gameObject.activeSelf);
     }
 
     // Job 23: the results panel shows the stars, bonus lines and total, the stage texts and star
