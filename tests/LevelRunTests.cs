@@ -132,7 +132,8 @@ public class LevelRunTests : SceneTest
     }
 
     // Job 22: a Terrain trigger blows the car up (anything else does not); the failed panel shows
-    // once the particles end; a collision blasts at the car.
+    // once the particles end, with no completion bonus; a collision blasts at what was hit, or at
+    // the car when that is Terrain.
     [Fact]
     public void CrashBlastsCarAndShowsFailedPanelAfterParticles()
     {
