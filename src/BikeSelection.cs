@@ -11,9 +11,6 @@ public class BikeSelection : MonoBehaviour {
     public BikeSelManager bikeObjMenu;
     public GameObject cashObj;
 
-    private static System.Action<bool> acx;
-    private static System.Action<bool> acy;
-
     // Use this for initialization
     void Start () {
         bikeObjMenu = FindObjectOfType<BikeSelManager>();

@@ -55,7 +55,7 @@ public class Dashboad : MonoBehaviour {
             // counts in full.
             dist += Vector3.Distance(bikecontrol.transform.position, lastPosition);
             lastPosition = bikecontrol.transform.position;
-            Distance.text = "" + Mathf.FloorToInt(Mathf.FloorToInt(dist));
+            Distance.text = "" + Mathf.FloorToInt(dist);
             distname.text = "\nDistance";
         }
         else if(isGameOver==true)

@@ -81,19 +81,19 @@ public class LevelManager : MonoBehaviour {
 		// match; any index of 4 or above falls back to Car5, and a negative index spawns nothing,
 		// so go stays null and Start fails.
 		if (BikeSelManager.currentBike == 0) {
-			go = (GameObject)Instantiate (Resources.Load ("Car1")) as GameObject;
+			go = (GameObject)Instantiate (Resources.Load ("Car1"));
 			RCC_Settings.Instance.behaviorType = RCC_Settings.BehaviorType.Custom;
 		} else if (BikeSelManager.currentBike == 1) {
-			go = (GameObject)Instantiate (Resources.Load ("Car2")) as GameObject;
+			go = (GameObject)Instantiate (Resources.Load ("Car2"));
 			RCC_Settings.Instance.behaviorType = RCC_Settings.BehaviorType.Simulator;
 		} else if (BikeSelManager.currentBike == 2) {
-			go = (GameObject)Instantiate (Resources.Load ("Car3")) as GameObject;
+			go = (GameObject)Instantiate (Resources.Load ("Car3"));
 			RCC_Settings.Instance.behaviorType = RCC_Settings.BehaviorType.Custom;
 		} else if (BikeSelManager.currentBike == 3) {
-			go = (GameObject)Instantiate (Resources.Load ("Car4")) as GameObject;
+			go = (GameObject)Instantiate (Resources.Load ("Car4"));
 			RCC_Settings.Instance.behaviorType = RCC_Settings.BehaviorType.Drift;
 		} else if (BikeSelManager.currentBike >= 4) {
-			go = (GameObject)Instantiate (Resources.Load ("Car5")) as GameObject;
+			go = (GameObject)Instantiate (Resources.Load ("Car5"));
 			RCC_Settings.Instance.behaviorType = RCC_Settings.BehaviorType.Fun;
 		}
 		// NOS use is cleared per level load because the flag is static and would otherwise carry
@@ -123,7 +123,7 @@ public class LevelManager : MonoBehaviour {
 		// This assumes exactly one RCC_CarControllerV3 exists in the scene, the one spawned in
 		// Awake; a second controller could make PlayerObj a different object from the one
 		// bikecontrol reads speed from.
-		PlayerObj = PlayerObj = FindObjectOfType<RCC_CarControllerV3> ().transform;
+		PlayerObj = FindObjectOfType<RCC_CarControllerV3> ().transform;
 		RCC_Settings.Instance.useAccelerometerForSteering = HomeButton.isUseAccelometer;
 		// The vehicle sound stays off when it was turned off before the level started.
 		if (SoundManager.isVehicleSound) {
