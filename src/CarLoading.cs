@@ -13,7 +13,7 @@ public class CarLoading : MonoBehaviour {
     {
         // Music is stopped in both Awake and Start; FindGameObjectWithTag throws if no object is
         // tagged "Music".
-        if (SoundManager.isGameSound)
+        if (SoundManager.isGameSoundOff)
         {
             GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>().Stop();
         }
@@ -30,7 +30,7 @@ public class CarLoading : MonoBehaviour {
         {
             carYello.image.sprite = bikes[1];
         }
-        if (SoundManager.isGameSound)
+        if (SoundManager.isGameSoundOff)
         {
             GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>().Stop();
         }

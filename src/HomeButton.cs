@@ -43,9 +43,8 @@ public class HomeButton : MonoBehaviour
         // logic here.
         PauseMenu.isOptionMenu = false;
 
-        // isGameSound true means music is off: SoundManager.gameSoundON sets it true and requests
-        // a Stop.
-        if(SoundManager.isGameSound == true)
+        // SoundManager.gameSoundON sets isGameSoundOff and requests a Stop.
+        if(SoundManager.isGameSoundOff == true)
         GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>().Stop();
 
         // GetInt returns 0 for a missing key, so a first run starts with touch steering; any
@@ -128,12 +127,12 @@ public class HomeButton : MonoBehaviour
         
         // gameIndex1 is a one-shot request from SoundManager: 1 stops the music and 2 plays it. It
         // is reset to 0 once handled, so each request acts once.
-        if(SoundManager.isGameSound == true && PauseMenu.gameIndex1 == 1)
+        if(SoundManager.isGameSoundOff == true && PauseMenu.gameIndex1 == 1)
         {
             GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>().Stop();
             PauseMenu.gameIndex1 = 0;
         }
-        else if(PauseMenu.gameIndex1 == 2 && SoundManager.isGameSound == false)
+        else if(PauseMenu.gameIndex1 == 2 && SoundManager.isGameSoundOff == false)
         {
             GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>().Play();
             PauseMenu.gameIndex1 = 0;

@@ -126,7 +126,7 @@ public class LevelManager : MonoBehaviour {
 		PlayerObj = FindObjectOfType<RCC_CarControllerV3> ().transform;
 		RCC_Settings.Instance.useAccelerometerForSteering = HomeButton.isUseAccelometer;
 		// The vehicle sound stays off when it was turned off before the level started.
-		if (SoundManager.isVehicleSound) {
+		if (SoundManager.isVehicleSoundOff) {
 			go.GetComponent<AudioSource> ().Stop ();
 		}
 		//waterFx intialization
@@ -508,10 +508,10 @@ public class LevelManager : MonoBehaviour {
 
 		// soundIndex is a one-shot request from SoundManager's vehicle buttons: 1 stops the car's
 		// sound and 2 plays it, as gameIndex1 does for the music in HomeButton.
-		if (SoundManager.isVehicleSound == true && PauseMenu.soundIndex == 1) {
+		if (SoundManager.isVehicleSoundOff == true && PauseMenu.soundIndex == 1) {
 			go.GetComponent<AudioSource> ().Stop ();
 			PauseMenu.soundIndex = 0;
-		} else if (PauseMenu.soundIndex == 2 && SoundManager.isVehicleSound == false) {
+		} else if (PauseMenu.soundIndex == 2 && SoundManager.isVehicleSoundOff == false) {
 			go.GetComponent<AudioSource> ().Play ();
 			PauseMenu.soundIndex = 0;
 		}

@@ -23,7 +23,7 @@ public class LevelMenu : MonoBehaviour
 		/// </summary>
 		void Start ()
 		{
-				if (SoundManager.isGameSound) {
+				if (SoundManager.isGameSoundOff) {
 						GameObject.FindGameObjectWithTag ("Music").GetComponent<AudioSource> ().Stop ();
 				}
 

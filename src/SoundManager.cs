@@ -3,13 +3,13 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Statics persist across scenes; Start aligns the buttons with them. gameON is visible only while
-/// isGameSound is false, which is the music-playing state.
+/// isGameSoundOff is false, which is the music-playing state.
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
     
-public static bool isVehicleSound;
-public static bool isGameSound;
+public static bool isVehicleSoundOff;
+public static bool isGameSoundOff;
 
 public GameObject gameON;
 public GameObject gameOFF;
@@ -24,7 +24,7 @@ void Awake()
 // Start is called before the first frame update
 void Start()
 {
-    if(isGameSound == false)
+    if(isGameSoundOff == false)
     {
         gameON.SetActive(true);
         gameOFF.SetActive(false);
@@ -35,7 +35,7 @@ void Start()
         gameOFF.SetActive(true);
     }
 
-    if(isVehicleSound == false)
+    if(isVehicleSoundOff == false)
     {
         vehicleON.SetActive(true);
         vehicleOFF.SetActive(false);
@@ -56,7 +56,7 @@ void Update()
 
 public void gameSoundON()
 {
-    isGameSound = true;
+    isGameSoundOff = true;
     gameON.SetActive(false);
     gameOFF.SetActive(true); 
     // Requests a stop; HomeButton.Update performs it and clears gameIndex1.
@@ -65,7 +65,7 @@ public void gameSoundON()
 }
 public void gameSoundOFF()
 {
-    isGameSound = false;
+    isGameSoundOff = false;
     gameON.SetActive(true);
     gameOFF.SetActive(false); 
     PauseMenu.gameIndex1 = 2;
@@ -73,7 +73,7 @@ public void gameSoundOFF()
 
 public void vehicleSoundON()
 {
-    isVehicleSound = true;
+    isVehicleSoundOff = true;
     vehicleON.SetActive(false);
     vehicleOFF.SetActive(true);
     // soundIndex is written only while the options menu is open: 1 after vehicle sound is set
@@ -85,7 +85,7 @@ public void vehicleSoundON()
 }
 public void vehicleSoundOFF()
 {
-    isVehicleSound = false;
+    isVehicleSoundOff = false;
     vehicleON.SetActive(true);
     vehicleOFF.SetActive(false);
     if(PauseMenu.isOptionMenu == true)

@@ -131,7 +131,7 @@ public class BikeChoiceTests : SceneTest
     public void BestScoreUnlocksCarsAndLoadBikeRecordsTheChoice()
     {
         PlayerPrefs.SetFloat("BScore", 300f);
-        SoundManager.isGameSound = true;
+        SoundManager.isGameSoundOff = true;
         Sprite[] unlocked = Sprites(2);
         CarLoading cars = null;
         CashManager cash = null;

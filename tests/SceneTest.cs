@@ -15,7 +15,7 @@ public abstract class SceneTest
     protected SceneTest()
     {
         Host.Reset();
-        SoundManager.isGameSound = SoundManager.isVehicleSound = false;
+        SoundManager.isGameSoundOff = SoundManager.isVehicleSoundOff = false;
         CashManager.totalCash = 0;
         CashManager.isNosUsed = CashManager.isCashMenu = false;
         LevelManager.currentLevel = LevelManager.retryCountr = 0;
