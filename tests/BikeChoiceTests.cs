@@ -10,7 +10,7 @@ public class BikeChoiceTests : SceneTest
 
     static bool On(BikeSelManager menu, int bike, int part) { return menu.bikesUI[bike].GetChild(part).gameObject.activeSelf; }
 
-    // Job 12: the arrows step through the bikes with their buy or select state; a bike button jumps
+    // The arrows step through the bikes with their buy or select state; a bike button jumps
     // to its bike; the shown bike turns about its stand.
     [Fact]
     public void ArrowsAndBikeButtonsStepThroughBikesWhileTheModelTurns()
@@ -77,7 +77,7 @@ public class BikeChoiceTests : SceneTest
         Assert.False(menu.leftObj.activeSelf);
     }
 
-    // Job 13: a bike within the coins is bought and saved; one beyond them opens the cash store,
+    // A bike within the coins is bought and saved; one beyond them opens the cash store,
     // which closes again.
     [Fact]
     public void BuyingPaysAndSavesOrOpensTheCashStore()
@@ -125,7 +125,7 @@ public class BikeChoiceTests : SceneTest
         Assert.True(CashManager.isCashMenu);
     }
 
-    // Job 14: the best score unlocks the car sprites and stops the music; LoadBikeN records the
+    // The best score unlocks the car sprites and stops the music; LoadBikeN records the
     // bike and loads at normal speed; Escape closes the cash store, then goes home.
     [Fact]
     public void BestScoreUnlocksCarsAndLoadBikeRecordsTheChoice()
@@ -178,7 +178,7 @@ public class BikeChoiceTests : SceneTest
         Assert.Equal(0, Application.loadedLevel);
     }
 
-    // Job 15: swipes play the carousel's animations; a tap rotates a card in, the front car loads
+    // Swipes play the carousel's animations; a tap rotates a card in, the front car loads
     // the level choice with its colour, a locked one shows its help text for two seconds.
     [Fact]
     public void CarouselRotatesAndTheFrontCarLoadsTheLevelChoice()

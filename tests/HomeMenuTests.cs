@@ -29,7 +29,7 @@ public class HomeMenuTests : SceneTest
         Assert.True(home.home.exitAnim.isPlaying);
     }
 
-    // Job 1: the panels open and close; Escape closes sound, then score, then exit, else opens exit.
+    // The panels open and close; Escape closes sound, then score, then exit, else opens exit.
     [Fact]
     public void PanelsOpenAndEscapeClosesTheTopmostOrOpensExit()
     {
@@ -70,7 +70,7 @@ public class HomeMenuTests : SceneTest
         Assert.Equal(1, Application.loadedLevel);
     }
 
-    // Job 2: the steering choice is restored on waking, swapped and saved, and handed to the car.
+    // The steering choice is restored on waking, swapped and saved, and handed to the car.
     [Fact]
     public void SteeringChoiceIsRestoredSwappedSavedAndReachesTheLevel()
     {
@@ -98,7 +98,7 @@ public class HomeMenuTests : SceneTest
         Assert.True(RCC_Settings.Instance.useAccelerometerForSteering);
     }
 
-    // Job 3: the music buttons stop and play the music, which lasts across scenes until the level.
+    // The music buttons stop and play the music, which lasts across scenes until the level.
     [Fact]
     public void MusicTurnsOffAndOnAndIsKeptUntilTheLevel()
     {
@@ -128,7 +128,7 @@ public class HomeMenuTests : SceneTest
         Assert.False(music);
     }
 
-    // Job 4: the menus greet the guest until the player has signed in, then show the player's name.
+    // The menus greet the guest until the player has signed in, then show the player's name.
     [Fact]
     public void MenusShowGuestThenTheSignedInName()
     {
@@ -161,7 +161,7 @@ public class HomeMenuTests : SceneTest
         Assert.Equal(player, levelName.text);
     }
 
-    // Job 5: privacy, more apps and the two promotions open their pages; one link keeper survives.
+    // Privacy, more apps and the two promotions open their pages; one link keeper survives.
     [Fact]
     public void LinksOpenTheirPagesAndThePromotionLinkIsKept()
     {
@@ -190,7 +190,7 @@ public class HomeMenuTests : SceneTest
         Assert.Equal(1, home.exitAds.clicks);
     }
 
-    // Job 6: the splash shows on the first visit only and closes after ten seconds or on a button.
+    // The splash shows on the first visit only and closes after ten seconds or on a button.
     [Fact]
     public void SplashShowsOnceAndClosesAfterTenSeconds()
     {
@@ -215,7 +215,7 @@ public class HomeMenuTests : SceneTest
         }
     }
 
-    // Job 7: the score board shows "not played yet", then the saved ranks with the gaps left blank.
+    // The score board shows "not played yet", then the saved ranks with the gaps left blank.
     [Fact]
     public void ScoreBoardShowsNotPlayedThenTheSavedRanks()
     {
@@ -235,7 +235,7 @@ public class HomeMenuTests : SceneTest
             new[] { s.scoretext1, s.scoretext2, s.scoretext3, s.scoretext4, s.scoretext5 }.Select(t => t.text));
     }
 
-    // Job 8: a new player gets 200 coins, saved; a saved total is shown as it is.
+    // A new player gets 200 coins, saved; a saved total is shown as it is.
     [Fact]
     public void CoinsStartAt200AndShowTheSavedTotal()
     {
@@ -249,7 +249,7 @@ public class HomeMenuTests : SceneTest
         Assert.Equal(750, PlayerPrefs.GetInt("Tcoins"));
     }
 
-    // Job 9: each button unlocks its achievement; the board signs in first, then opens the screen.
+    // Each button unlocks its achievement; the board signs in first, then opens the screen.
     [Fact]
     public void AchievementsAreUnlockedAndTheBoardSignsInThenOpens()
     {
@@ -279,7 +279,7 @@ public class HomeMenuTests : SceneTest
         finally { Console.SetOut(console); }
     }
 
-    // Job 10: Escape and the back button toggle the exit prompt; cancel, quit and named loads work.
+    // Escape and the back button toggle the exit prompt; cancel, quit and named loads work.
     [Fact]
     public void ExitPromptTogglesAndItsButtonsWork()
     {
@@ -319,7 +319,7 @@ public class HomeMenuTests : SceneTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // Job 11: the reset wipes the saved progress and locks levels 2 to 8 of the first world.
+    // The reset wipes the saved progress and locks levels 2 to 8 of the first world.
     [Fact]
     public void ProgressResetWipesPrefsAndLocksLevels()
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 public class JsonTests
 {
-    // Job 32: a nested object and array give back their values.
+    // A nested object and array give back their values.
     [Fact]
     public void ParsesNestedObjectsAndArrays()
     {

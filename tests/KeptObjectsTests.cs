@@ -5,7 +5,7 @@ using Xunit;
 
 public class KeptObjectsTests : SceneTest
 {
-    // Job 30: the chosen colour paints the car's three shared materials with its texture and no
+    // The chosen colour paints the car's three shared materials with its texture and no
     // choice leaves the last paint; a held button is tinted red, and white again on release.
     [Fact]
     public void ChosenColourPaintsTheCarAndHeldButtonsTint()
@@ -36,7 +36,7 @@ public class KeptObjectsTests : SceneTest
         Assert.Equal(Color.white, brake.image.color);
     }
 
-    // Job 31: the terrain, the promotion sprites and the music outlive scene loads; a later sprite
+    // The terrain, the promotion sprites and the music outlive scene loads; a later sprite
     // keeper is dropped so the first one's links stay; the music ends on reaching the level.
     [Fact]
     public void KeptObjectsOutliveLoadsAndTheMusicEndsInTheLevel()

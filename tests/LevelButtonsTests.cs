@@ -49,7 +49,7 @@ public class LevelButtonsTests : SceneTest
         Host.Frame();
     }
 
-    // Job 17: a level button's lock and stars follow the saved progress; an open one shows the
+    // A level button's lock and stars follow the saved progress; an open one shows the
     // loading page and loads its stage, a locked one loads nothing.
     [Fact]
     public void LevelButtonsShowLockAndStarsAndLoadOnlyOpenStages()
@@ -101,7 +101,7 @@ public class LevelButtonsTests : SceneTest
         Assert.Equal(18, LevelManager.currentLevel);
     }
 
-    // Job 17: the car buttons show the sprite of each open stage, or the chosen colour's open and
+    // The car buttons show the sprite of each open stage, or the chosen colour's open and
     // locked sprites.
     [Fact]
     public void CarButtonsShowOpenStagesInTheChosenColour()
@@ -122,7 +122,7 @@ public class LevelButtonsTests : SceneTest
         Assert.All(swipe.allLevObjs, car => Assert.Same(tints[2], car.GetComponent<Image>().sprite));
     }
 
-    // Job 17: swipes turn the carousel one stage each way; the stage in slot 29 loads when open,
+    // Swipes turn the carousel one stage each way; the stage in slot 29 loads when open,
     // with the loading screen, from SwipeLevels.LoadGame or its own card's menuSr.LoadScene.
     [Fact]
     public void SwipesTurnTheCarouselAndTheFrontStageLoadsWhenOpen()
@@ -159,7 +159,7 @@ public class LevelButtonsTests : SceneTest
         Assert.True(overlay.activeSelf);
     }
 
-    // Job 18: the loading page fills its images one by one every 0.2 s, then empties them and
+    // The loading page fills its images one by one every 0.2 s, then empties them and
     // starts again; the page behind it is hidden.
     [Fact]
     public void LoadingImagesFillInTurnAndStartAgain()

@@ -19,7 +19,7 @@ public class LevelControlsTests : SceneTest
 
     static void Finish(LevelScene s) { s.finish.gameObject.SendMessage("OnTriggerEnter", s.CarCollider()); }
 
-    // Job 24: Escape steps back from options to pause to the ride, closes the cash store, pauses when
+    // Escape steps back from options to pause to the ride, closes the cash store, pauses when
     // nothing is open and is ignored once the stage is won; the pause buttons, the controls hidden
     // while paused, the pause panel's animation event and the results page's home button.
     [Fact]
@@ -80,7 +80,7 @@ public class LevelControlsTests : SceneTest
         Assert.False(Destination.isLevelComplete);
     }
 
-    // Job 25: retry reloads the stage, with an ad on every third retry; next plays the following stage
+    // Retry reloads the stage, with an ad on every third retry; next plays the following stage
     // after an ad; the settings button opens the bike choice; the steering button swaps the sprites,
     // saves the choice and the next start restores it.
     [Fact]
@@ -126,7 +126,7 @@ public class LevelControlsTests : SceneTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // Job 26: with no traffic about, a wave is laid in the lanes behind the player, facing it; cars
+    // With no traffic about, a wave is laid in the lanes behind the player, facing it; cars
     // left more than 20 ahead are put away and then the next, larger wave comes; a car that fell off
     // the road is moved past that line in the middle lane and put away too.
     [Fact]
@@ -177,7 +177,7 @@ public class LevelControlsTests : SceneTest
         Assert.False(all.vehicle3[5].activeSelf);
     }
 
-    // Job 27: the player entering one road piece lays the other piece 1610 further on; other cars
+    // The player entering one road piece lays the other piece 1610 further on; other cars
     // entering it move nothing.
     [Fact]
     public void RoadPiecesLeapfrogAheadOfThePlayer()
@@ -212,7 +212,7 @@ public class LevelControlsTests : SceneTest
         Assert.Equal(new Vector3(0, 0, -4830), road2.transform.position);
     }
 
-    // Job 28: with the second bike, holding the NOS button drains the bar and letting go stops it;
+    // With the second bike, holding the NOS button drains the bar and letting go stops it;
     // the finish then pays no NOS bonus and leaves that line of the results empty.
     [Fact]
     public void HoldingNosDrainsTheBarAndCostsItsBonus()
@@ -239,7 +239,7 @@ public class LevelControlsTests : SceneTest
         Assert.Equal("$ 70", s.results.levcp[4].text);
     }
 
-    // Job 29: the crowd cheers over the results panel, which otherwise silences the stage; the crowd
+    // The crowd cheers over the results panel, which otherwise silences the stage; the crowd
     // and the cheer stop after two seconds, and then every sound stops, the volume kept; the next
     // stage plays with its sound.
     [Fact]
@@ -276,7 +276,7 @@ public class LevelControlsTests : SceneTest
         Assert.Equal(1f, AudioListener.volume);
     }
 
-    // Job 29: in the options, vehicleSoundON stops the car's sound the next frame and vehicleSoundOFF
+    // In the options, vehicleSoundON stops the car's sound the next frame and vehicleSoundOFF
     // plays it again; a stage started after vehicleSoundON starts silent, its options showing so.
     [Fact]
     public void VehicleSoundToggleStopsAndPlaysTheCar()

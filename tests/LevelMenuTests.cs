@@ -5,7 +5,7 @@ using Xunit;
 
 public class LevelMenuTests : SceneTest
 {
-    // Job 16: the picker opens on the page of the saved stage; the arrows step and hide at the ends.
+    // The picker opens on the page of the saved stage; the arrows step and hide at the ends.
     [Fact]
     public void OpensSavedPageAndArrowsStepBetweenTheEnds()
     {

@@ -15,7 +15,7 @@ public class LevelRunTests : SceneTest
         return hit;
     }
 
-    // Job 19: the chosen bike with its handling and NOS button, the stage's track, markers,
+    // The chosen bike with its handling and NOS button, the stage's track, markers,
     // crowd, blowers and fire, the saved steering and, once signed in, the achievements.
     [Fact]
     public void SetUpSpawnsChosenBikeAndLaysOutTheStage()
@@ -69,7 +69,7 @@ public class LevelRunTests : SceneTest
         Assert.Equal(new[] { "ACHIEVEMENT_ID_1", "ACHIEVEMENT_ID_2" }, Host.Achievements.Select(a => a.id));
     }
 
-    // Job 20: speed, a rising score and the distance show, the best score is kept and raised;
+    // Speed, a rising score and the distance show, the best score is kept and raised;
     // after a blast the HUD hides and the menu shows the score.
     [Fact]
     public void HudShowsSpeedScoreDistanceAndFinalScore()
@@ -102,7 +102,7 @@ public class LevelRunTests : SceneTest
         Assert.Equal("45", level.hud.MenuScore.text);
     }
 
-    // Job 21: the finish stops the bike, rates the time against the par, pays the coins and shows
+    // The finish stops the bike, rates the time against the par, pays the coins and shows
     // the complete panel after 0.8 s; the target finishes too; "LevNo" only rises.
     [Fact]
     public void FinishRatesTimePaysCoinsAndShowsPanel()
@@ -131,7 +131,7 @@ public class LevelRunTests : SceneTest
         Assert.Equal(4, PlayerPrefs.GetInt("LevNo"));
     }
 
-    // Job 22: a Terrain trigger blows the car up (anything else does not); the failed panel shows
+    // A Terrain trigger blows the car up (anything else does not); the failed panel shows
     // once the particles end, with no completion bonus; a collision blasts at what was hit, or at
     // the car when that is Terrain.
     [Fact]
@@ -180,7 +180,7 @@ public class LevelRunTests : SceneTest
         Assert.True(level.blast.blastBurnObj.gameObject.activeSelf);
     }
 
-    // Job 23: the results panel shows the stars, bonus lines and total, the stage texts and star
+    // The results panel shows the stars, bonus lines and total, the stage texts and star
     // sprites; its buttons reload, load a scene and the next one; NextLevelSR loads by index.
     [Fact]
     public void ResultsShowStarsBonusesAndLoadScenes()
