@@ -90,7 +90,7 @@ public class BlastSr : MonoBehaviour {
 			
 			playerObj.GetComponent<RCC_CarControllerV3> ().enabled = false;
 			
-			if(other.gameObject.tag !="Terrain"){
+			if(other.gameObject.tag !="Terrain" && other.gameObject.transform.parent != null && other.gameObject.transform.parent.parent != null){
 				blastObj.position=other.gameObject.transform.parent.parent.position;
 				blastBurnObj.position=other.gameObject.transform.parent.parent.position;
 			}

@@ -575,6 +575,7 @@ public class LevelManager : MonoBehaviour {
 		BlastSr.isBlastplayer = false;
 		PauseMenu.isPauseMenu = false;
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 		// Scene index 1 is loaded by build order, so the build settings must keep that scene in
 		// that slot.
 		Application.LoadLevel (1);

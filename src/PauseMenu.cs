@@ -42,6 +42,7 @@ public class PauseMenu : MonoBehaviour
         Time.timeScale=1f;
         Dashboad.isGameOver=false;
         isPauseMenu = false;
+        AudioListener.pause = false;
         Application.LoadLevel(index);
     }
 

@@ -21,7 +21,8 @@ public class LevelControlsTests : SceneTest
 
     // Escape steps back from options to pause to the ride, closes the cash store, pauses when
     // nothing is open and is ignored once the stage is won; the pause buttons, the controls hidden
-    // while paused, the pause panel's animation event and the results page's home button.
+    // while paused, the pause panel's animation event, the results page's home button and the
+    // pause panel's, which lets the sound play again.
     [Fact]
     public void EscapeStepsBackThroughTheLayersAndPauseButtonsWork()
     {
@@ -78,6 +79,12 @@ public class LevelControlsTests : SceneTest
         page.gotoHome();
         Assert.Equal(0, Application.loadedLevel);
         Assert.False(Destination.isLevelComplete);
+
+        s = Level(0, 0);
+        s.pause.pauseMenu();
+        s.pause.LoadLev(0);
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.False(AudioListener.pause);
     }
 
     // Retry reloads the stage, with an ad on every third retry; next plays the following stage
@@ -124,6 +131,7 @@ public class LevelControlsTests : SceneTest
         s.level.GotoSetting();
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1f, Time.timeScale);
+        Assert.False(AudioListener.pause);
     }
 
     // With no traffic about, a wave is laid in the lanes behind the player, facing it; cars

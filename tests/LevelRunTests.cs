@@ -133,7 +133,7 @@ public class LevelRunTests : SceneTest
 
     // A Terrain trigger blows the car up (anything else does not); the failed panel shows
     // once the particles end, with no completion bonus; a collision blasts at what was hit, or at
-    // the car when that is Terrain.
+    // the car when that is Terrain or has no grandparent.
     [Fact]
     public void CrashBlastsCarAndShowsFailedPanelAfterParticles()
     {
@@ -178,6 +178,13 @@ public class LevelRunTests : SceneTest
         level.blast.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = plainGround });
         Assert.Equal(level.Car.transform.position, level.blast.blastObj.position);
         Assert.True(level.blast.blastBurnObj.gameObject.activeSelf);
+
+        level = Play(3, 5);
+        Host.Frame();
+        level.blast.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = Obj("Barrier") });
+        Assert.Equal(level.Car.transform.position, level.blast.blastObj.position);
+        Host.Run(1.6f);
+        Assert.True(level.level.levFailedObj.activeSelf);
     }
 
     // The results panel shows the stars, bonus lines and total, the stage texts and star
