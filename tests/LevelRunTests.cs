@@ -173,9 +173,7 @@ public class LevelRunTests : SceneTest
 
         level = Play(1, 2);
         Host.Frame();
-        GameObject plainGround = Obj("PlainGround");
-        plainGround.tag = "Terrain";
-        level.blast.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = plainGround });
+        level.blast.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = Tagged("Terrain").gameObject });
         Assert.Equal(level.Car.transform.position, level.blast.blastObj.position);
         Assert.True(level.blast.blastBurnObj.gameObject.activeSelf);
 
