@@ -7,7 +7,7 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class CashManager : MonoBehaviour {
     public static int totalCash;
-    private ScoreManager cashmr;
+    private ScoreManager scoreManager;
     private int bonusCash = 0;
     public static bool isNosUsed = false;
     public static bool isCashMenu = false;
@@ -18,7 +18,7 @@ public class CashManager : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        cashmr = FindObjectOfType<ScoreManager>();
+        scoreManager = FindObjectOfType<ScoreManager>();
 
         // A missing or non-positive saved total resets to a starting balance of 200.
         if (PlayerPrefs.GetInt("Tcoins") <= 0) {
@@ -74,13 +74,13 @@ public class CashManager : MonoBehaviour {
     public void calculateTime() {
         // Rating: 3 at or under best time, 2 within 5, 1 within 10, else 0. Example: best 40,
         // timer 44 gives 2.
-        if (cashmr.timer <= cashmr.bestTime[LevelManager.currentLevel]) {
+        if (scoreManager.timer <= scoreManager.bestTime[LevelManager.currentLevel]) {
             PlayerPrefs.SetInt("Lev" + (LevelManager.currentLevel + 1), 3);
-        } else if (cashmr.timer > cashmr.bestTime[LevelManager.currentLevel] && cashmr.timer <= cashmr.bestTime[LevelManager.currentLevel] + 5) {
+        } else if (scoreManager.timer > scoreManager.bestTime[LevelManager.currentLevel] && scoreManager.timer <= scoreManager.bestTime[LevelManager.currentLevel] + 5) {
             PlayerPrefs.SetInt("Lev" + (LevelManager.currentLevel + 1), 2);
-        } else if (cashmr.timer > (cashmr.bestTime[LevelManager.currentLevel] + 5) && cashmr.timer <= cashmr.bestTime[LevelManager.currentLevel] + 10) {
+        } else if (scoreManager.timer > (scoreManager.bestTime[LevelManager.currentLevel] + 5) && scoreManager.timer <= scoreManager.bestTime[LevelManager.currentLevel] + 10) {
             PlayerPrefs.SetInt("Lev" + (LevelManager.currentLevel + 1), 1);
-        } else if (cashmr.timer > cashmr.bestTime[LevelManager.currentLevel] + 10) {
+        } else if (scoreManager.timer > scoreManager.bestTime[LevelManager.currentLevel] + 10) {
             PlayerPrefs.SetInt("Lev" + (LevelManager.currentLevel + 1), 0);
         }
     }
