@@ -26,7 +26,7 @@ public class Dashboad : MonoBehaviour {
         isGameOver = false;
         speed = 0f;
         // Throws in Start if no RCC_CarControllerV3 is in the scene.
-        bikecontrol = FindObjectOfType(typeof(RCC_CarControllerV3)) as RCC_CarControllerV3;
+        bikecontrol = FindObjectOfType<RCC_CarControllerV3>();
     }
 	void Start () {
         bestScore = PlayerPrefs.GetFloat("BScore");
