@@ -232,10 +232,10 @@ public class LevelManager : MonoBehaviour {
 			WaterObj [0].position = waterFxPos [0].GetChild (0).position;
 			WaterObj [1].position = waterFxPos [0].GetChild (1).position;
 
-			WaterObj [0].localScale = new Vector3 (waterFxPos [0].GetChild (0).transform.localScale.x, waterFxPos [0].GetChild (0).transform.localScale.y, waterFxPos [0].GetChild (0).transform.localScale.z);
+			WaterObj [0].localScale = waterFxPos [0].GetChild (0).localScale;
 			// This adds to the current scale instead of setting it, unlike WaterObj[0] just above,
 			// so the result depends on the scale the object already had in the scene.
-			WaterObj [1].localScale += new Vector3 (waterFxPos [0].GetChild (1).transform.localScale.x, waterFxPos [0].GetChild (1).transform.localScale.y, waterFxPos [0].GetChild (1).transform.localScale.z);
+			WaterObj [1].localScale += waterFxPos [0].GetChild (1).localScale;
 			WaterObj [0].gameObject.SetActive (true);
 			WaterObj [1].gameObject.SetActive (true);
 
@@ -256,20 +256,20 @@ public class LevelManager : MonoBehaviour {
 			// RingFireObj scale is accumulated with +=, so on a level that reaches this line the
 			// ring ends up at its scene scale plus the marker's scale, e.g. a scale of 1 plus a
 			// marker of 2 gives 3.
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (0).transform.localScale.x, RingFirePos.GetChild (0).transform.localScale.y, RingFirePos.GetChild (0).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (0).localScale;
 			FireObj.gameObject.SetActive (true);
 			RingFireObj.gameObject.SetActive (true);
 		} else if (currentLevel == 7) {
 			WaterObj [0].position = waterFxPos [1].GetChild (0).position;
 			WaterObj [1].position = waterFxPos [1].GetChild (1).position;
 
-			WaterObj [0].localScale += new Vector3 (waterFxPos [1].GetChild (0).transform.localScale.x, waterFxPos [1].GetChild (0).transform.localScale.y, waterFxPos [1].GetChild (0).transform.localScale.z);
-			WaterObj [1].localScale += new Vector3 (waterFxPos [1].GetChild (1).transform.localScale.x, waterFxPos [1].GetChild (1).transform.localScale.y, waterFxPos [1].GetChild (1).transform.localScale.z);
+			WaterObj [0].localScale += waterFxPos [1].GetChild (0).localScale;
+			WaterObj [1].localScale += waterFxPos [1].GetChild (1).localScale;
 			WaterObj [0].gameObject.SetActive (true);
 			WaterObj [1].gameObject.SetActive (true);
 
 			RingFireObj.position = RingFirePos.GetChild (1).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (1).transform.localScale.x, RingFirePos.GetChild (1).transform.localScale.y, RingFirePos.GetChild (1).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (1).localScale;
 			RingFireObj.gameObject.SetActive (true);
 
 		} else if (currentLevel == 8) {
@@ -277,7 +277,7 @@ public class LevelManager : MonoBehaviour {
 
 
 			RingFireObj.position = RingFirePos.GetChild (2).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (2).transform.localScale.x, RingFirePos.GetChild (2).transform.localScale.y, RingFirePos.GetChild (2).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (2).localScale;
 
 			FireObj.gameObject.SetActive (true);
 			RingFireObj.gameObject.SetActive (true);
@@ -285,13 +285,13 @@ public class LevelManager : MonoBehaviour {
 			WaterObj [0].position = waterFxPos [2].GetChild (0).position;
 			WaterObj [1].position = waterFxPos [2].GetChild (1).position;
 
-			WaterObj [0].localScale += new Vector3 (waterFxPos [2].GetChild (0).transform.localScale.x, waterFxPos [2].GetChild (0).transform.localScale.y, waterFxPos [2].GetChild (0).transform.localScale.z);
-			WaterObj [1].localScale += new Vector3 (waterFxPos [2].GetChild (1).transform.localScale.x, waterFxPos [2].GetChild (1).transform.localScale.y, waterFxPos [2].GetChild (1).transform.localScale.z);
+			WaterObj [0].localScale += waterFxPos [2].GetChild (0).localScale;
+			WaterObj [1].localScale += waterFxPos [2].GetChild (1).localScale;
 			WaterObj [0].gameObject.SetActive (true);
 			WaterObj [1].gameObject.SetActive (true);
 
 			RingFireObj.position = RingFirePos.GetChild (3).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (3).transform.localScale.x, RingFirePos.GetChild (3).transform.localScale.y, RingFirePos.GetChild (3).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (3).localScale;
 			RingFireObj.gameObject.SetActive (true);
 		} else if (currentLevel == 11) {
 			FireObj.position = FirePos.GetChild (4).position;
@@ -305,8 +305,8 @@ public class LevelManager : MonoBehaviour {
 			WaterObj [0].position = waterFxPos [3].GetChild (0).position;
 			WaterObj [1].position = waterFxPos [3].GetChild (1).position;
 
-			WaterObj [0].localScale += new Vector3 (waterFxPos [3].GetChild (0).transform.localScale.x, waterFxPos [3].GetChild (0).transform.localScale.y, waterFxPos [3].GetChild (0).transform.localScale.z);
-			WaterObj [1].localScale += new Vector3 (waterFxPos [3].GetChild (1).transform.localScale.x, waterFxPos [3].GetChild (1).transform.localScale.y, waterFxPos [3].GetChild (1).transform.localScale.z);
+			WaterObj [0].localScale += waterFxPos [3].GetChild (0).localScale;
+			WaterObj [1].localScale += waterFxPos [3].GetChild (1).localScale;
 			WaterObj [0].gameObject.SetActive (true);
 			WaterObj [1].gameObject.SetActive (true);
 		} else if (currentLevel == 14) {
@@ -320,13 +320,13 @@ public class LevelManager : MonoBehaviour {
 			FireObj.position = FirePos.GetChild (8).position;
 
 			RingFireObj.position = RingFirePos.GetChild (4).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (4).transform.localScale.x, RingFirePos.GetChild (4).transform.localScale.y, RingFirePos.GetChild (4).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (4).localScale;
 
 			FireObj.gameObject.SetActive (true);
 			RingFireObj.gameObject.SetActive (true);
 		} else if (currentLevel == 18) {
 			RingFireObj.position = RingFirePos.GetChild (5).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (5).transform.localScale.x, RingFirePos.GetChild (5).transform.localScale.y, RingFirePos.GetChild (5).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (5).localScale;
 			RingFireObj.gameObject.SetActive (true);
 
 		} else if (currentLevel == 19) {
@@ -336,7 +336,7 @@ public class LevelManager : MonoBehaviour {
 			FireObj.position = FirePos.GetChild (10).position;
 
 			RingFireObj.position = RingFirePos.GetChild (6).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (6).transform.localScale.x, RingFirePos.GetChild (6).transform.localScale.y, RingFirePos.GetChild (6).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (6).localScale;
 
 			FireObj.gameObject.SetActive (true);
 			RingFireObj.gameObject.SetActive (true);
@@ -344,8 +344,8 @@ public class LevelManager : MonoBehaviour {
 			WaterObj [0].position = waterFxPos [4].GetChild (0).position;
 			WaterObj [1].position = waterFxPos [4].GetChild (1).position;
 
-			WaterObj [0].localScale += new Vector3 (waterFxPos [4].GetChild (0).transform.localScale.x, waterFxPos [4].GetChild (0).transform.localScale.y, waterFxPos [4].GetChild (0).transform.localScale.z);
-			WaterObj [1].localScale += new Vector3 (waterFxPos [4].GetChild (1).transform.localScale.x, waterFxPos [4].GetChild (1).transform.localScale.y, waterFxPos [4].GetChild (1).transform.localScale.z);
+			WaterObj [0].localScale += waterFxPos [4].GetChild (0).localScale;
+			WaterObj [1].localScale += waterFxPos [4].GetChild (1).localScale;
 			WaterObj [0].gameObject.SetActive (true);
 			WaterObj [1].gameObject.SetActive (true);
 
@@ -359,7 +359,7 @@ public class LevelManager : MonoBehaviour {
 			FireObj.position = FirePos.GetChild (12).position;
 
 			RingFireObj.position = RingFirePos.GetChild (8).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (8).transform.localScale.x, RingFirePos.GetChild (8).transform.localScale.y, RingFirePos.GetChild (8).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (8).localScale;
 
 			FireObj.gameObject.SetActive (true);
 			RingFireObj.gameObject.SetActive (true);
@@ -367,11 +367,8 @@ public class LevelManager : MonoBehaviour {
 			WaterObj [0].position = waterFxPos [5].GetChild (0).position;
 			WaterObj [1].position = waterFxPos [5].GetChild (1).position;
 
-			WaterObj [0].position = waterFxPos [5].GetChild (0).position;
-			WaterObj [1].position = waterFxPos [5].GetChild (1).position;
-
-			WaterObj [0].localScale += new Vector3 (waterFxPos [5].GetChild (0).transform.localScale.x, waterFxPos [5].GetChild (0).transform.localScale.y, waterFxPos [5].GetChild (0).transform.localScale.z);
-			WaterObj [1].localScale += new Vector3 (waterFxPos [5].GetChild (1).transform.localScale.x, waterFxPos [5].GetChild (1).transform.localScale.y, waterFxPos [5].GetChild (1).transform.localScale.z);
+			WaterObj [0].localScale += waterFxPos [5].GetChild (0).localScale;
+			WaterObj [1].localScale += waterFxPos [5].GetChild (1).localScale;
 			WaterObj [0].gameObject.SetActive (true);
 			WaterObj [1].gameObject.SetActive (true);
 
@@ -381,7 +378,7 @@ public class LevelManager : MonoBehaviour {
 			FireObj.position = FirePos.GetChild (14).position;
 
 			RingFireObj.position = RingFirePos.GetChild (9).position;
-			RingFireObj.localScale += new Vector3 (RingFirePos.GetChild (9).transform.localScale.x, RingFirePos.GetChild (9).transform.localScale.y, RingFirePos.GetChild (9).transform.localScale.z);
+			RingFireObj.localScale += RingFirePos.GetChild (9).localScale;
 
 			FireObj.gameObject.SetActive (true);
 			RingFireObj.gameObject.SetActive (true);
